@@ -1,0 +1,10 @@
+namespace SplitTesting
+{
+    public enum SplitTestGroup
+    {
+        A,
+        B,
+        C,
+        D
+    }
+}
