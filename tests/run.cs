@@ -42,5 +42,5 @@ class ColorTest : ISplitTest, IDefaultDistribution
     public string PaymentParametersIdentifier => "";
     public SplitTestGroup CurrentGroup { get; private set; }
     public IEnumerable<SplitTestGroup> TestGroups => [A, B, C];
-    public Dictionary<SplitTestGroup, int> DefaultDistribution => new() { [B] = 3 };
+    public Dictionary<SplitTestGroup, int> DefaultDistribution => new() { [A] = 0, [B] = 3 };
 }
